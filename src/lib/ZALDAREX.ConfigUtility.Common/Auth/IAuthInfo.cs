@@ -1,0 +1,11 @@
+using System;
+
+namespace ZALDAREX.ConfigUtility.Types
+{
+    internal interface IAuthInfo
+    {
+        void CreateEncrypetedPin();
+        String EncrytedPin { get; set; }
+        void RepolulatePin();
+    }
+}
