@@ -176,6 +176,11 @@ namespace ZALDAREX.ConfigUtility.Types
     }
 
     [Serializable()]
+    public class SMS_R_System
+    {
+    }
+
+    [Serializable()]
     public class SMS_R_iDRAC
     {
 
