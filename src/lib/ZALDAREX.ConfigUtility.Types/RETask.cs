@@ -207,13 +207,13 @@ namespace ZALDAREX.ConfigUtility.Types
             // Save the start time
             this._startTime = DateTime.Now.ToString();
 
-            // Start the thread
-            processThread.Start(this);
-
             // Event that this task just running
-            // after start the process thread.
+            // before the process thread can set its final status.
             if (this.StatusChangeEvent != null)
                 this.StatusChangeEvent(this, new StatusEventArgs(TaskStatus.Running, "Running"));
+
+            // Start the thread
+            processThread.Start(this);
         }
 
         /// <summary>
