@@ -108,6 +108,7 @@ namespace ZALDAREX.ConfigUtility.Types
                             if (serviceTag.IndexOf(' ') >= 0 || serviceTag.IndexOf('\t') >= 0)
                             {
                                 bldrErrorStr.AppendFormat(ErrorInLineNumber, lineNumber, "Invalid Service Tag");
+                                bldrErrorStr.AppendLine();
                             }
 
                             if (!dicHostsMachineVariables.ContainsKey(serviceTag))
