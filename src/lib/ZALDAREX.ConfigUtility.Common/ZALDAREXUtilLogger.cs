@@ -62,7 +62,12 @@ namespace ZALDAREX.ConfigUtility.Common
             string line = string.Format("{0:yyyy-MM-dd HH:mm:ss.fff} {1} {2}{3}", DateTime.Now, level, text, Environment.NewLine);
             lock (writeLock)
             {
-                File.AppendAllText(logFilePath, line);
+                // Whoever reads the log may have it open meanwhile.
+                using (FileStream stream = new FileStream(logFilePath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
+                using (StreamWriter writer = new StreamWriter(stream))
+                {
+                    writer.Write(line);
+                }
             }
         }
     }
