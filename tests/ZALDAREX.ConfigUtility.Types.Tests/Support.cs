@@ -35,6 +35,15 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             finally { Marshal.ZeroFreeGlobalAllocUnicode(ptr); }
         }
 
+        /// <summary>Credentials as a task receives them: only the encrypted pin.</summary>
+        public static AuthInfo EncryptedAuth(string password)
+        {
+            AuthInfo auth = new AuthInfo("root", Secure(password));
+            auth.CreateEncrypetedPin();
+            auth.Pwd = null;
+            return auth;
+        }
+
         /// <summary>The log that ZALDAREXUtilLogger appends to.</summary>
         public static string Log()
         {

@@ -50,9 +50,7 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             ManualResetEvent started = new ManualResetEvent(false);
             ManualResetEvent never = new ManualResetEvent(false);
             TestTask running = new TestTask(t => { started.Set(); never.WaitOne(); });
-            AuthInfo auth = new AuthInfo("root", Support.Secure("pw"));
-            auth.CreateEncrypetedPin();
-            running.LcAuthInfo = auth;
+            running.LcAuthInfo = Support.EncryptedAuth("pw");
             tasks.Add(running);
             tasks.Add(new TestTask(null));
             running.ExecuteTask();

@@ -7,20 +7,12 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
 {
     public class RETaskTests
     {
-        private static AuthInfo EncryptedAuth(string password)
-        {
-            AuthInfo auth = new AuthInfo("root", Support.Secure(password));
-            auth.CreateEncrypetedPin();
-            auth.Pwd = null;
-            return auth;
-        }
-
         [Fact]
         public void TaskRunsWithItsPinRestored()
         {
             string pinSeen = null;
             TestTask task = new TestTask(t => { pinSeen = Support.Plain(t.LcAuthInfo.Pwd); t.Status = TaskStatus.Complete; });
-            task.LcAuthInfo = EncryptedAuth("lc-pass");
+            task.LcAuthInfo = Support.EncryptedAuth("lc-pass");
             List<TaskStatus> events = new List<TaskStatus>();
             List<string> changed = new List<string>();
             task.StatusChangeEvent += (s, e) => events.Add(e.Status);
@@ -47,9 +39,9 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
                 bool ran = false;
                 TestTask noCredentials = new TestTask(t => ran = true);
                 TestTask failing = new TestTask(t => { throw new InvalidOperationException("worker fault " + i); });
-                failing.LcAuthInfo = EncryptedAuth("pw");
+                failing.LcAuthInfo = Support.EncryptedAuth("pw");
                 TestTask completing = new TestTask(t => t.Status = TaskStatus.Complete);
-                completing.LcAuthInfo = EncryptedAuth("pw");
+                completing.LcAuthInfo = Support.EncryptedAuth("pw");
 
                 noCredentials.ExecuteTask();
                 failing.ExecuteTask();
@@ -86,7 +78,7 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             ManualResetEvent started = new ManualResetEvent(false);
             ManualResetEvent never = new ManualResetEvent(false);
             TestTask task = new TestTask(t => { started.Set(); never.WaitOne(); });
-            task.LcAuthInfo = EncryptedAuth("pw");
+            task.LcAuthInfo = Support.EncryptedAuth("pw");
             List<string> changed = new List<string>();
             task.PropertyChanged += (s, e) => { lock (changed) changed.Add(e.PropertyName); };
             task.ExecuteTask();
