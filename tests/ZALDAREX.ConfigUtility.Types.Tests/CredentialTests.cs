@@ -90,11 +90,13 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
         }
 
         [Fact]
-        public void MissingFileIsNotConnectedTo()
+        public void MissingOrNonXmlFileIsAnError()
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "profile.xml");
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "profile.xml");
+            string text = Support.TempFile("profile.txt", "<profile/>");
 
-            Assert.Equal(string.Empty, ShareDetails.VerifyFilePath(file, "admin", Support.Secure("pin")));
+            Assert.NotEqual(string.Empty, ShareDetails.VerifyFilePath(missing, "admin", Support.Secure("pin")));
+            Assert.NotEqual(string.Empty, ShareDetails.VerifyFilePath(text, "admin", Support.Secure("pin")));
         }
     }
 }

@@ -232,6 +232,10 @@ namespace ZALDAREX.ConfigUtility.Types
                     strErrMgs = ex.Message;                    
                 }
             }
+            else
+            {
+                strErrMgs = "File does not exist or is not an .xml file";
+            }
             return strErrMgs;
         }
 
