@@ -23,8 +23,8 @@ namespace ZALDAREX.ConfigUtility.Types
             {
                 try
                 {
-                    XmlSerializer deploymentReginalizer = new XmlSerializer(typeof(T));
-                    deploymentReginalizer.Serialize(writer, objConfigurationProfile);
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
+                    serializer.Serialize(writer, objConfigurationProfile);
                 }
                 catch (Exception ex)
                 {
@@ -49,8 +49,8 @@ namespace ZALDAREX.ConfigUtility.Types
             {
                 try
                 {
-                    XmlSerializer deploymentReginalizer = new XmlSerializer(typeof(T));
-                    t = (T)deploymentReginalizer.Deserialize(reader);
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
+                    t = (T)serializer.Deserialize(reader);
                 }
                 catch (Exception ex)
                 {

@@ -985,20 +985,20 @@ namespace ZALDAREX.ConfigUtility.Types
 
         public static object GetStringItems(object p)
         {
-            string[] c = (string[])p;
+            string[] items = (string[])p;
 
-            if (c == null) return null;
+            if (items == null) return null;
 
-            string d = string.Empty;
-            for (int i = 0; i < c.Length; i++)
+            string text = string.Empty;
+            for (int i = 0; i < items.Length; i++)
             {
-                d = d + c[i];
-                if (i != c.Length - 1)
+                text = text + items[i];
+                if (i != items.Length - 1)
                 {
-                    d = d + ",";
+                    text = text + ",";
                 }
             }
-            return d;
+            return text;
         }
 
         public static string NicMode(string val)

@@ -228,25 +228,25 @@ namespace ZALDAREX.ConfigUtility.Types
         /// </summary>
         public static void ProcessTaskWorker(Object source)
         {
-            RETask x = source as RETask;
+            RETask task = source as RETask;
             ZALDAREXUtilLogger.Instance.Info("Inside process task worker..calling process thread");
-            if (x != null)
+            if (task != null)
             {
                 try
                 {
                     //Setting the pin again.
-                    x.LcAuthInfo.RepolulatePin();
-                    x.ProcessTask();
+                    task.LcAuthInfo.RepolulatePin();
+                    task.ProcessTask();
                 }
                 catch (ThreadAbortException te)
                 {
                     ZALDAREXUtilLogger.Instance.Error("ThreadAbortException: Process Worker", te);
-                    x.Status = TaskStatus.Failed;
+                    task.Status = TaskStatus.Failed;
                 }
                 catch (Exception ex)
                 {
                     ZALDAREXUtilLogger.Instance.Error("Exception: Process Worker", ex);
-                    x.Status = TaskStatus.Failed;
+                    task.Status = TaskStatus.Failed;
                 }
                
             }
