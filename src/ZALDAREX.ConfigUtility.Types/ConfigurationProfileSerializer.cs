@@ -44,7 +44,7 @@ namespace ZALDAREX.ConfigUtility.Types
         /// <returns></returns>
         public static T DeSerialize<T>(string hostName, string filename)
         {
-            object t = null;
+            T t = default(T);
             using (StreamReader reader = new StreamReader(filename))
             {
                 try
@@ -58,7 +58,7 @@ namespace ZALDAREX.ConfigUtility.Types
                     throw ex;
                 }
             }
-            return (T)t;
+            return t;
         }
     }
 }

@@ -19,8 +19,7 @@ namespace ZALDAREX.ConfigUtility.Types
         /// <returns></returns>
         public int Compare(DCIM_NICView x, DCIM_NICView y)
         {
-            int value = String.Compare(x.FQDD, y.FQDD, false);
-            return value;
+            return String.Compare(x.FQDD, y.FQDD, false);
         }
         #endregion
     }

@@ -246,8 +246,7 @@ namespace ZALDAREX.ConfigUtility.Types
         /// <returns></returns>
         public ShareDetails EncryptShareDetails(string key)
         {
-            ShareDetails shareDetails = ZALDAREX.ConfigUtility.Common.Utils.DeepClone(this);
-            return shareDetails;
+            return ZALDAREX.ConfigUtility.Common.Utils.DeepClone(this);
         }
 
         /// <summary>
