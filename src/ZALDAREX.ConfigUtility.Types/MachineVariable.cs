@@ -92,19 +92,19 @@ namespace ZALDAREX.ConfigUtility.Types
             using (StreamReader sr = new StreamReader(path))
             {
                 string line;
-                string[] splitChars;
+                string[] fields;
                 int lineNumber = 1;
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (!string.IsNullOrEmpty(line))
                     {
-                        splitChars = line.Split(new char[] { ',' });
+                        fields = line.Split(new char[] { ',' });
 
-                        if (splitChars.Length > 0)
+                        if (fields.Length > 0)
                         {
                             // Get the service tag.
                             // Validate service tag.
-                            string serviceTag = splitChars[0].Trim();
+                            string serviceTag = fields[0].Trim();
                             if (serviceTag.IndexOf(' ') >= 0 || serviceTag.IndexOf('\t') >= 0)
                             {
                                 bldrErrorStr.AppendFormat(ErrorInLineNumber, lineNumber, "Invalid Service Tag");
@@ -117,9 +117,9 @@ namespace ZALDAREX.ConfigUtility.Types
                             }
 
                             // Check if values are present for machine variables.
-                            for (int i = 1; i < splitChars.Length; i++)
+                            for (int i = 1; i < fields.Length; i++)
                             {
-                                string machineVariableEntry = splitChars[i];
+                                string machineVariableEntry = fields[i];
                                 string strError = ReadMachineVariableEntry(dicHostsMachineVariables, serviceTag, machineVariableEntry);
                                 if (strError != string.Empty)
                                 {
@@ -170,16 +170,16 @@ namespace ZALDAREX.ConfigUtility.Types
         private static string ReadMachineVariableEntry(Dictionary<string, Dictionary<string, MachineVariable>> dicHostsMachineVariables,
             string serviceTag, string machineVariable)
         {
-            string[] machineVariableEntry;
-            string[] splitChar = { "=" };
-            machineVariableEntry = machineVariable.Split(splitChar, StringSplitOptions.None);
+            string[] nameAndValue;
+            string[] separator = { "=" };
+            nameAndValue = machineVariable.Split(separator, StringSplitOptions.None);
             //Set default error to empty
             string strError = string.Empty;
             // There should be only two entries for the machine variable.
-            if (machineVariableEntry.Length == 2)
+            if (nameAndValue.Length == 2)
             {
-                string variableName = machineVariableEntry[0].Trim();
-                string variableValue = machineVariableEntry[1].Trim();
+                string variableName = nameAndValue[0].Trim();
+                string variableValue = nameAndValue[1].Trim();
 
                 // Add the entries to the dictionary
                 if (!dicHostsMachineVariables[serviceTag].ContainsKey(variableName))

@@ -95,13 +95,13 @@ namespace ZALDAREX.ConfigUtility.Types
                 }
                 else
                 {
-                    string[] splitChar;
-                    char[] dSeperator = { System.IO.Path.DirectorySeparatorChar };
-                    splitChar = value.Split(dSeperator);
-                    if (splitChar.Length > 1)
+                    string[] parts;
+                    char[] separator = { System.IO.Path.DirectorySeparatorChar };
+                    parts = value.Split(separator);
+                    if (parts.Length > 1)
                     {
-                        sUserName = splitChar[1];
-                        Workgroup = splitChar[0];
+                        sUserName = parts[1];
+                        Workgroup = parts[0];
                     }
                     else
                     {
@@ -136,8 +136,8 @@ namespace ZALDAREX.ConfigUtility.Types
         {
             get
             {
-                string[] splitChar = Path.Split(System.IO.Path.DirectorySeparatorChar);
-                return splitChar[(splitChar.Length - 1)];
+                string[] parts = Path.Split(System.IO.Path.DirectorySeparatorChar);
+                return parts[(parts.Length - 1)];
             }
         }
 
