@@ -11,6 +11,12 @@ namespace ZALDAREX.ConfigUtility.Common
     public static class SecureStringHelper
     {
         /// <summary>
+        /// One DPAPI call at a time: Mono makes the user's key on first use, and threads that
+        /// race to make it encrypt with keys that are then lost.
+        /// </summary>
+        private static readonly object dpapiLock = new object();
+
+        /// <summary>
         /// Gets the pin encrypted for the current user, as Base64 text.
         /// </summary>
         public static string GetSecureStringEncrypted(SecureString pin)
@@ -20,7 +26,10 @@ namespace ZALDAREX.ConfigUtility.Common
             try
             {
                 Marshal.Copy(unicodePin, plain, 0, plain.Length);
-                return Convert.ToBase64String(ProtectedData.Protect(plain, null, DataProtectionScope.CurrentUser));
+                lock (dpapiLock)
+                {
+                    return Convert.ToBase64String(ProtectedData.Protect(plain, null, DataProtectionScope.CurrentUser));
+                }
             }
             finally
             {
@@ -34,7 +43,11 @@ namespace ZALDAREX.ConfigUtility.Common
         /// </summary>
         public static SecureString GetSecureStringDecrypted(string encryptedPin)
         {
-            byte[] plain = ProtectedData.Unprotect(Convert.FromBase64String(encryptedPin), null, DataProtectionScope.CurrentUser);
+            byte[] plain;
+            lock (dpapiLock)
+            {
+                plain = ProtectedData.Unprotect(Convert.FromBase64String(encryptedPin), null, DataProtectionScope.CurrentUser);
+            }
             SecureString pin = new SecureString();
             try
             {
