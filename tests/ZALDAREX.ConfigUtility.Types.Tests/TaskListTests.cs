@@ -54,7 +54,7 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             tasks.Add(running);
             tasks.Add(new TestTask(null));
             running.ExecuteTask();
-            started.WaitOne();
+            Assert.True(started.WaitOne(10000));
 
             tasks.Clear();
 

@@ -82,7 +82,7 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             List<string> changed = new List<string>();
             task.PropertyChanged += (s, e) => { lock (changed) changed.Add(e.PropertyName); };
             task.ExecuteTask();
-            started.WaitOne();
+            Assert.True(started.WaitOne(10000));
 
             task.RefreshTimeElapsed();
             Assert.Equal("0h:0m", task.TimeElapsed);
