@@ -134,8 +134,8 @@ namespace ZALDAREX.ConfigUtility.Types
                             bldrErrorStr.AppendFormat(ErrorInLineNumber, lineNumber, "Invalid entry");
                             bldrErrorStr.AppendLine();
                         }
-                        lineNumber++;
                     }
+                    lineNumber++;
                 }
             }
 
@@ -198,11 +198,11 @@ namespace ZALDAREX.ConfigUtility.Types
                 {
                     strError = "Invalid Machine Variable";
                 }
-                // 2)Verify the Machine Variable value with "^[a-zA-Z0-9#_$%-.<]+$"
+                // 2)Verify the Machine Variable value with "^[a-zA-Z0-9#_$%.<-]+$"
                 if (bIsValid == true)
                 {
                     if (variableValue == string.Empty ||
-                        Regex.IsMatch(variableValue, "^[a-zA-Z0-9#_$%-.<]+$"))
+                        Regex.IsMatch(variableValue, "^[a-zA-Z0-9#_$%.<-]+$"))
                     {
                         dicHostsMachineVariables[serviceTag][variableName] = new MachineVariable(variableName, variableValue);
                     }

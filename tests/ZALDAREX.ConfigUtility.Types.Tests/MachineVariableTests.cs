@@ -25,6 +25,8 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
         [InlineData("BAD TAG,BootMode=Uefi", "Error in line number 2 : Invalid Service Tag")]
         [InlineData("ABC1234,_BootMode=Uefi", "Error in line number 2 : Invalid Machine Variable")]
         [InlineData("ABC1234,BootMode=U efi", "Error in line number 2 : Invalid value for machine variable BootMode")]
+        [InlineData("ABC1234,BootMode=a(b)", "Error in line number 2 : Invalid value for machine variable BootMode")]
+        [InlineData("\nBAD TAG,BootMode=Uefi", "Error in line number 3 : Invalid Service Tag")]
         [InlineData("ABC1234,BootMode", "Error in line number 2 : Invalid entry for machine variable")]
         [InlineData("ABC1234", "Invalid entry")]
         public void BadLineGivesNoVariablesAndItsError(string badLine, string expectedError)
