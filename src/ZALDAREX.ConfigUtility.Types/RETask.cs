@@ -303,7 +303,7 @@ namespace ZALDAREX.ConfigUtility.Types
             }
         }
 
-        public String _statusMessage = Enum.GetName(typeof(TaskStatus), 0);
+        public String _statusMessage = Enum.GetName(typeof(TaskStatus), TaskStatus.Waiting);
 
         /// <summary>
         /// StartingTime
@@ -402,7 +402,7 @@ namespace ZALDAREX.ConfigUtility.Types
                 return time;
             string hostNameString = string.IsNullOrEmpty(hostName) ? string.Empty : hostName;
             ZALDAREXUtilLogger.Instance.WriteServerDebug(hostNameString, "Invalid DateTime Value :", dateTime);
-            return System.DateTime.Now;
+            return DateTime.MinValue;
         }
 
         private string _startTime=String.Empty;
@@ -522,8 +522,15 @@ namespace ZALDAREX.ConfigUtility.Types
             foreach (RETask child in this.Items)
             {
                 child.KillTask();
+                child.PropertyChanged -= this.ItemPropertyValueChanged;
             }
             base.ClearItems();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this.Items[index].PropertyChanged -= this.ItemPropertyValueChanged;
+            base.RemoveItem(index);
         }
     }
     #endregion

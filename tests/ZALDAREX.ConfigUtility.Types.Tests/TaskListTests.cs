@@ -35,12 +35,19 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             TestTask running = new TestTask(null) { Status = TaskStatus.Running };
             tasks.Add(waiting);
             tasks.Add(running);
-            tasks.Add(new TestTask(null) { Status = TaskStatus.Complete });
+            TestTask complete = new TestTask(null) { Status = TaskStatus.Complete };
+            tasks.Add(complete);
             tasks.Add(new TestTask(null) { Status = TaskStatus.Failed });
 
             tasks.ClearCompletedTasks();
+            tasks.Remove(waiting);
 
-            Assert.Equal(new[] { waiting, running }, tasks);
+            Assert.Equal(new[] { running }, tasks);
+            List<NotifyCollectionChangedAction> actions = new List<NotifyCollectionChangedAction>();
+            tasks.CollectionChanged += (s, e) => actions.Add(e.Action);
+            complete.StatusMessage = "Removed";
+            waiting.StatusMessage = "Removed";
+            Assert.Empty(actions);
         }
 
         [Fact]

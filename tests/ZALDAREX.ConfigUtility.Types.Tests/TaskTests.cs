@@ -17,6 +17,7 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             List<string> changed = new List<string>();
             task.StatusChangeEvent += (s, e) => events.Add(e.Status);
             task.PropertyChanged += (s, e) => { lock (changed) changed.Add(e.PropertyName); };
+            Assert.Equal("Waiting", task.StatusMessage);
 
             task.ExecuteTask();
             Support.WaitFor(() => task.StatusMessage == "Complete");
@@ -81,6 +82,9 @@ namespace ZALDAREX.ConfigUtility.Types.Tests
             task.LcAuthInfo = Support.EncryptedAuth("pw");
             List<string> changed = new List<string>();
             task.PropertyChanged += (s, e) => { lock (changed) changed.Add(e.PropertyName); };
+            task.Status = TaskStatus.Running;
+            task.RefreshTimeElapsed();
+            Assert.DoesNotContain("TimeElapsed", changed);
             task.ExecuteTask();
             Assert.True(started.WaitOne(10000));
 
